@@ -1,0 +1,74 @@
+using UnityEngine;
+
+[System.Serializable]
+public class sharkmove : MonoBehaviour {
+	public bool go = true;
+	
+	public virtual void Update ()
+	{
+		bool goo = true;
+		
+		// The texture changed is that of the first object tagged "shark", which need not be this
+		// one.
+		shark sharktext = (shark)GameObject.FindWithTag( "shark" ).GetComponent( typeof(shark) );
+		GameObject posi = (GameObject)GameObject.FindWithTag( "shark_spawn_R" );
+		float speed = 6f;
+		if( go == goo )
+		{
+			sharktext.renderer.material.mainTexture = sharktext.textures[0];
+			// Speed is reset to 6 every frame, so it only ever reaches 6 plus a small per-frame
+			// amount.
+			speed = speed + 5f * Time.deltaTime;
+			this.transform.Translate( new Vector3( speed, 0, 0 ) * Time.deltaTime );
+		}
+		// Past x = 8 the shark turns back and the spawner moves 3 units right on every such frame.
+		if(this.transform.position.x > 8f)
+		{
+			go = false;
+			float poin;
+			Vector3 value;
+			Vector3 poin_m;
+			float poin_m1;
+			poin = posi.transform.position.x + 3;
+			value = posi.transform.position;
+			value.x = poin;
+			posi.transform.position = value;
+			// The shark jumps to the other band: above 7 it goes to 2–7, below 7 it goes to 7–12;
+			// exactly 7 does not move.
+			if( this.transform.position.y > 7 )
+			{
+				float poin_1;
+				poin_1 = Random.Range(2f,7f);
+				poin_m = this.transform.position;
+				poin_m.y = poin_1;
+				this.transform.position = poin_m;
+			}
+			else if( this.transform.position.y < 7 )
+			{
+				poin_m1 = Random.Range(7f,12f);
+				poin_m = this.transform.position;
+				poin_m.y = poin_m1;
+				this.transform.position = poin_m;
+			}
+		}
+		// The return trip uses textures[1], so the shark's array needs at least two entries.
+		if( !go )
+		{
+			sharktext.renderer.material.mainTexture = sharktext.textures[1];
+			speed = 10f;
+			speed = speed + 5f * Time.deltaTime;
+			this.transform.Translate( new Vector3( -speed, 0, 0 ) * Time.deltaTime );
+		}
+		// Off the left edge at x < -8.5 the shark is removed.
+		if( this.transform.position.x < -8.5f )
+		{
+			go = true;
+			UnityEngine.Object.Destroy( this.gameObject );
+		}
+	}
+	
+	
+	public virtual void Main ()
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class spawn_F : MonoBehaviour {
+	/// <summary>
+	/// This component has no behaviour.
+	/// </summary>
+	public virtual void Main ()
+	{
+	}
+}
