@@ -4,6 +4,7 @@ using UnityEngine;
 public class counter : MonoBehaviour
 {
 	public int ay;
+	public int score { get { return ay; } set { ay = value; } }
 	public int coincounter;
 	public int _SlowItem;
 	public int _StarItem;
