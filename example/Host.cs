@@ -26,6 +26,7 @@ public static class Host
 	{
 		var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return;
+		System.Action events = null;
 		switch (w[0])
 		{
 			case "wait":
@@ -43,12 +44,15 @@ public static class Host
 				Input.keyUp = KeyCode.Escape;
 				break;
 			case "press":
-				var receiver = GameObject.Find(w[1]);
-				if (receiver == null) { Console.WriteLine("nothing named " + w[1]); return; }
-				receiver.SendMessage(w[2]);
+				events = () =>
+				{
+					var receiver = GameObject.Find(w[1]);
+					if (receiver == null) Console.WriteLine("nothing named " + w[1]);
+					else receiver.SendMessage(w[2]);
+				};
 				break;
 			case "pause":
-				Engine.Broadcast("OnApplicationPause", true);
+				events = () => Engine.Broadcast("OnApplicationPause", true);
 				break;
 			case "show":
 				Show();
@@ -57,7 +61,7 @@ public static class Host
 				Console.WriteLine("unknown command: " + line);
 				return;
 		}
-		Engine.Frame();
+		Engine.Frame(events);
 	}
 
 	/// <summary>Prints each active object with a renderer or a text, and the camera size.</summary>
