@@ -10,10 +10,11 @@ using Xunit;
 public static class Play
 {
 	public static StringWriter Out;
+	public static string File;
 
 	public static void Start(int scene, string lang = "en_US.UTF-8", params (string key, object value)[] saved)
 	{
-		PlayerPrefs.Load(Path.GetTempFileName());
+		PlayerPrefs.Load(File = Path.GetTempFileName());
 		foreach (var (key, value) in saved)
 			if (value is int i) PlayerPrefs.SetInt(key, i); else PlayerPrefs.SetString(key, (string)value);
 		Environment.SetEnvironmentVariable("LANG", lang);
