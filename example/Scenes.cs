@@ -251,7 +251,9 @@ public static class Scenes
 		Obj("pang_Q_N", 0, -1, -0.1f, prize, "prize_bands", "pang_Q_N").AddComponent<pang_Q_N>();
 		var star = Box(Obj("pang_E", 0, -1, 0, texture: "star", tag: "pang_E").AsPrefab(), 1, 1);
 		star.AddComponent<E_move>();
-		star.AddComponent<pang_E>().textures = Tex("star", "badstar");
+		var e = star.AddComponent<pang_E>();
+		e.textures = Tex("star", "badstar");
+		star.renderer.material.mainTexture = e.textures[0];
 		var pirate = Bubble("pirate", "pirate1");
 		pirate.AddComponent<pang_pirate>().textures = Tex("pirate1", "pirate2");
 
