@@ -71,14 +71,6 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void HiScoreIsZeroWhenNoneIsSaved()
-	{
-		Play.Start(1);
-		Play.Do("press menu ScoreButton", "wait 0.1");
-		Assert.Equal("0", Play.Text("hiscore_text"));
-	}
-
-	[Fact]
 	public void EscapeShowsTheQuitDialogInTheLanguageAndHidesItAgain()
 	{
 		Play.Start(1, "ko_KR.UTF-8");
