@@ -2,7 +2,6 @@
 // scenes from its scene table and plays them from commands typed one a line.
 using System;
 using System.Globalization;
-using System.Linq;
 using UnityEngine;
 
 public static class Host
@@ -69,10 +68,11 @@ public static class Host
 	{
 		Console.WriteLine("scene " + Application.loadedLevel + ", camera size " +
 			Camera.main?.orthographicSize.ToString("0.00", CultureInfo.InvariantCulture));
-		foreach (var go in Engine.Scene.Where(o => o.renderer != null || o.GetComponent<TextMesh>() != null))
+		foreach (var go in Engine.Scene)
 		{
 			var r = go.renderer;
 			var text = go.GetComponent<TextMesh>();
+			if (r == null && text == null) continue;
 			Console.WriteLine("  " + go.name + " " + go.transform.position +
 				(r != null ? " " + r.material.mainTexture?.name + " alpha " + r.material.color.a.ToString("0.00", CultureInfo.InvariantCulture) : "") +
 				(text != null ? " \"" + text.text + "\"" : ""));

@@ -137,10 +137,12 @@ public static class Scenes
 		return Hide(store);
 	}
 
-	static GameObject Bubble(string tag, string texture)
+	/// <summary>A rising bubble prefab with its kind's script.</summary>
+	static GameObject Bubble<T>(string tag, string texture) where T : Component, new()
 	{
 		var go = Box(Obj(tag, 0, -1, 0, texture: texture, tag: tag).AsPrefab(), 1, 1);
 		go.AddComponent<move>();
+		go.AddComponent<T>();
 		return go;
 	}
 
@@ -230,32 +232,25 @@ public static class Scenes
 		m.soapbubble_BG.localVelocity = new Vector3(0, 2, 0);
 
 		var miss = Popup("miss", 0.6f, 10);
-		m.prefab_B = Bubble("pang_B", "blue");
-		m.prefab_B.AddComponent<pang_B>().miss = miss;
+		m.prefab_B = Bubble<pang_B>("pang_B", "blue");
+		m.prefab_B.GetComponent<pang_B>().miss = miss;
 		m.prefab_B.AddComponent<pang_B_Ch>();
 		m.prefab_B.AddComponent<pingpong>();
-		m.prefab_R = Bubble("pang_R", "red");
-		m.prefab_R.AddComponent<pang_R>();
-		var coin = Bubble("pang_S", "coin");
-		coin.AddComponent<pang_S>();
-		var slow = Bubble("pang_T", "slow");
-		slow.AddComponent<pang_T>();
-		var power = Bubble("pang_P", "power");
-		power.AddComponent<pang_P>();
-		var jelly = Bubble("pang_J", "jelly");
-		jelly.AddComponent<pang_J>();
-		var octopus = Bubble("pang_O", "octopus");
-		octopus.AddComponent<pang_O>();
-		var prize = Bubble("pang_Q", "prize");
-		prize.AddComponent<pang_Q>();
+		m.prefab_R = Bubble<pang_R>("pang_R", "red");
+		var coin = Bubble<pang_S>("pang_S", "coin");
+		var slow = Bubble<pang_T>("pang_T", "slow");
+		var power = Bubble<pang_P>("pang_P", "power");
+		var jelly = Bubble<pang_J>("pang_J", "jelly");
+		var octopus = Bubble<pang_O>("pang_O", "octopus");
+		var prize = Bubble<pang_Q>("pang_Q", "prize");
 		Obj("pang_Q_N", 0, -1, -0.1f, prize, "prize_bands", "pang_Q_N").AddComponent<pang_Q_N>();
 		var star = Box(Obj("pang_E", 0, -1, 0, texture: "star", tag: "pang_E").AsPrefab(), 1, 1);
 		star.AddComponent<E_move>();
 		var e = star.AddComponent<pang_E>();
 		e.textures = Tex("star", "badstar");
 		star.renderer.material.mainTexture = e.textures[0];
-		var pirate = Bubble("pirate", "pirate1");
-		pirate.AddComponent<pang_pirate>().textures = Tex("pirate1", "pirate2");
+		var pirate = Bubble<pang_pirate>("pirate", "pirate1");
+		pirate.GetComponent<pang_pirate>().textures = Tex("pirate1", "pirate2");
 
 		m.soapbubble = Particles("soapbubble");
 		m.soapbubble_R = Particles("soapbubble_R");

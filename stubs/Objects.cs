@@ -11,9 +11,12 @@ namespace UnityEngine
 	{
 		public virtual string name { get; set; }
 
+		/// <summary>The object itself, or a component's object.</summary>
+		static GameObject Of(Object obj) => obj as GameObject ?? (obj as Component)?.gameObject;
+
 		public static Object Instantiate(Object original)
 		{
-			var source = original as GameObject ?? ((Component)original).gameObject;
+			var source = Of(original);
 			var copy = source.Copy(null);
 			if (original is GameObject) return copy;
 			return copy.components[source.components.IndexOf((Component)original)];
@@ -22,14 +25,14 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			var copy = Instantiate(original);
-			(copy as GameObject ?? ((Component)copy).gameObject).transform.position = position;
+			Of(copy).transform.position = position;
 			return copy;
 		}
 
 		/// <summary>Takes effect at the end of the frame, children included.</summary>
 		public static void Destroy(Object obj)
 		{
-			var go = obj as GameObject ?? (obj as Component)?.gameObject;
+			var go = Of(obj);
 			if (go != null && !Engine.destroyQueue.Contains(go)) Engine.destroyQueue.Add(go);
 		}
 
@@ -91,7 +94,7 @@ namespace UnityEngine
 		public void SetActiveRecursively(bool state)
 		{
 			active = state;
-			if (!state) Engine.routines.RemoveAll(r => r.owner.gameObject == this);
+			if (!state) Engine.StopRoutines(this);
 			foreach (var child in transform.children.ToArray()) child.gameObject.SetActiveRecursively(state);
 		}
 

@@ -46,7 +46,7 @@ public class GameOverTests
 	{
 		Play.Start(2);
 		Play.Do("wait 0.1");
-		Object.Instantiate(Play.Get<spawn_pirate>("spawn_pirate").prefab_T, new Vector3(0, 3, 0), Quaternion.identity);
+		Play.Put(Play.Get<spawn_pirate>("spawn_pirate").prefab_T);
 		Play.Do("tap pirate", "key escape");
 		Assert.True(main_B.pangtime);
 		Play.Do("press play_gui Quit");
@@ -63,7 +63,7 @@ public class GameOverTests
 		Play.Get<counter>("score").coincounter = 4;
 		for (int i = 0; i < 3; i++)
 		{
-			Object.Instantiate(Play.Get<main_B>("main_B").prefab_R, new Vector3(0, 3, 0), Quaternion.identity);
+			Play.Put(Play.Get<main_B>("main_B").prefab_R);
 			Play.Do("tap pang_R");
 		}
 		Assert.Equal(0, Life.bo);

@@ -16,9 +16,6 @@ public class GameTests
 		Play.Do("wait 0.1");
 	}
 
-	/// <summary>Puts a copy of a prefab in the round, as its spawner does.</summary>
-	static GameObject Put(GameObject prefab, float x = 0, float y = 3) =>
-		(GameObject)Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
 
 	static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 
@@ -59,17 +56,17 @@ public class GameTests
 	public void TapsScoreByKind()
 	{
 		Start();
-		Put(Main.prefab_B);
+		Play.Put(Main.prefab_B);
 		Play.Do("tap pang_B");
 		Assert.Equal(1, Score);
-		Put(Play.Get<spawn_S>("spawn_S").prefab_S);
+		Play.Put(Play.Get<spawn_S>("spawn_S").prefab_S);
 		Play.Do("tap pang_S");
 		Assert.Equal((11, 1), (Score, Coins));
 		var power = Play.Get<spawn_P>("spawn_P").prefab_T;
-		Put(power);
+		Play.Put(power);
 		Play.Do("tap pang_P");
 		Assert.Equal((21, 1), (Score, Coins));
-		Put(power);
+		Play.Put(power);
 		Play.Do("tap pang_P", "wait 0.1");
 		Assert.Equal((31, 2), (Score, Coins));
 		Assert.Equal("31", Play.Text("score_text"));
@@ -81,7 +78,7 @@ public class GameTests
 	public void RedCostsALife()
 	{
 		Start(("FishItem", 0));
-		Put(Main.prefab_R);
+		Play.Put(Main.prefab_R);
 		Play.Printed();
 		Play.Do("tap pang_R");
 		Assert.Equal(2, Life.bo);
@@ -95,7 +92,7 @@ public class GameTests
 		foreach (var (items, seconds) in new[] { (1, 6f), (0, 4.8f) })
 		{
 			Start(("SlowItem", items), ("FishItem", 9));
-			Put(Play.Get<spawn_T>("spawn_T").prefab_T);
+			Play.Put(Play.Get<spawn_T>("spawn_T").prefab_T);
 			Play.Do("tap pang_T", "wait 0.1");
 			Assert.Equal(0.6f, Time.timeScale);
 			Assert.Equal(0, PlayerPrefs.GetInt("SlowItem"));
@@ -111,11 +108,11 @@ public class GameTests
 	{
 		Start();
 		var prize = Play.Get<spawn_Q>("spawn_Q").prefab_Q;
-		Put(Main.prefab_B);
+		Play.Put(Main.prefab_B);
 		Play.Do("tap pang_B");
 		foreach (var (band, points) in new[] { (0.1f, 0), (0.3f, 50), (0.5f, 100), (0.7f, 150), (0.9f, 200) })
 		{
-			Put(prize, 0, 0);
+			Play.Put(prize, 0, 0);
 			while (Play.Get<pang_Q_N>("pang_Q_N").offset < band) Engine.Frame();
 			var before = (Score, Coins);
 			Play.Do("tap pang_Q");
@@ -129,10 +126,10 @@ public class GameTests
 		foreach (var (items, each) in new[] { (1, 50), (0, 10) })
 		{
 			Start(("StarItem", items));
-			Put(Play.Get<spawn_E>("spawn_E").prefab_E);
-			Put(Play.Get<spawn_S>("spawn_S").prefab_S, 2);
-			Put(Main.prefab_R, -2);
-			Put(Main.prefab_B, 4);
+			Play.Put(Play.Get<spawn_E>("spawn_E").prefab_E);
+			Play.Put(Play.Get<spawn_S>("spawn_S").prefab_S, 2);
+			Play.Put(Main.prefab_R, -2);
+			Play.Put(Main.prefab_B, 4);
 			Play.Do("tap pang_E");
 			Assert.Equal((each * 4, 3), (Score, Coins));
 			Assert.Equal(0, PlayerPrefs.GetInt("StarItem"));
@@ -145,8 +142,8 @@ public class GameTests
 	public void BadStarOnlySoundsAMiss()
 	{
 		Start();
-		Put(Play.Get<spawn_E>("spawn_E").prefab_E);
-		Put(Main.prefab_B, 4);
+		Play.Put(Play.Get<spawn_E>("spawn_E").prefab_E);
+		Play.Put(Main.prefab_B, 4);
 		Play.Do("wait 0.3");
 		Assert.Equal("badstar", Play.Texture("pang_E"));
 		Play.Printed();
@@ -161,7 +158,7 @@ public class GameTests
 	public void JellyCallsTheSharkAcrossTheScreen()
 	{
 		Start();
-		Put(Play.Get<spawn_J>("spawn_J").prefab_J);
+		Play.Put(Play.Get<spawn_J>("spawn_J").prefab_J);
 		Play.Do("tap pang_J", "wait 0.5");
 		var shark = GameObject.FindWithTag("shark");
 		Assert.True(shark.transform.position.x > -8);
@@ -177,7 +174,7 @@ public class GameTests
 	public void OctopusInkCoversThenFades()
 	{
 		Start();
-		Put(Play.Get<spawn_O>("spawn_O").prefab_O);
+		Play.Put(Play.Get<spawn_O>("spawn_O").prefab_O);
 		Play.Do("tap pang_O", "wait 0.9");
 		var ink = Play.Find("ink");
 		Assert.Equal(1f, ink.renderer.material.color.a);
@@ -191,12 +188,12 @@ public class GameTests
 	public void BlueAtTheWallCostsALifeOtherKindsJustGo()
 	{
 		Start(("FishItem", 0));
-		Put(Play.Get<spawn_S>("spawn_S").prefab_S, 0, 16.2f);
-		Put(Main.prefab_R, 2, 16.2f);
+		Play.Put(Play.Get<spawn_S>("spawn_S").prefab_S, 0, 16.2f);
+		Play.Put(Main.prefab_R, 2, 16.2f);
 		Play.Do("wait 0.2");
 		Assert.Equal(0, Count("pang_S") + Count("pang_R"));
 		Assert.Equal(3, Life.bo);
-		Put(Main.prefab_B, 0, 16.2f);
+		Play.Put(Main.prefab_B, 0, 16.2f);
 		Play.Do("wait 0.2");
 		Assert.Equal(2, Life.bo);
 		Assert.NotNull(Play.Find("miss"));
@@ -207,7 +204,7 @@ public class GameTests
 	{
 		Start(("equipitem", "BuyBear"));
 		var bear = Play.Find("bear");
-		Put(Main.prefab_B, bear.transform.position.x, bear.transform.position.y);
+		Play.Put(Main.prefab_B, bear.transform.position.x, bear.transform.position.y);
 		Play.Do("wait 0.05");
 		Assert.Equal(1, Score);
 		while (bear.transform.position.x <= 4.5f) Engine.Frame();
@@ -232,11 +229,11 @@ public class GameTests
 	{
 		Start();
 		Play.Printed();
-		for (int i = 0; i < 5; i++) { Put(Main.prefab_B); Play.Do("tap pang_B", "wait 0.5"); }
+		for (int i = 0; i < 5; i++) { Play.Put(Main.prefab_B); Play.Do("tap pang_B", "wait 0.5"); }
 		Assert.Equal(0f, Main.ComBoBar.Value);
 		while (Main.ComBoBar.Value < 1)
 		{
-			Put(Main.prefab_B);
+			Play.Put(Main.prefab_B);
 			Play.Do("tap pang_B", "wait 0.02");
 		}
 		Assert.NotNull(Play.Find("combo"));
@@ -258,8 +255,8 @@ public class GameTests
 	public void PirateStartsTheFrenzy()
 	{
 		Start();
-		Put(Main.prefab_B, 3);
-		Put(Play.Get<spawn_pirate>("spawn_pirate").prefab_T);
+		Play.Put(Main.prefab_B, 3);
+		Play.Put(Play.Get<spawn_pirate>("spawn_pirate").prefab_T);
 		Play.Printed();
 		Play.Do("tap pirate", "wait 0.1");
 		Assert.True(main_B.pangtime);
@@ -274,7 +271,7 @@ public class GameTests
 		foreach (var fish in new[] { 1, 0 })
 		{
 			Start(("FishItem", fish));
-			Put(Main.prefab_R);
+			Play.Put(Main.prefab_R);
 			Play.Do("tap pang_R", "wait 0.9");
 			Assert.Equal(2, Life.bo);
 			Play.Do("wait 0.2");
@@ -290,10 +287,10 @@ public class GameTests
 	{
 		Start();
 		var coin = Play.Get<spawn_S>("spawn_S").prefab_S;
-		for (int i = 0; i < 9; i++) { Put(coin); Play.Do("tap pang_S"); }
+		for (int i = 0; i < 9; i++) { Play.Put(coin); Play.Do("tap pang_S"); }
 		Play.Do("wait 0.3");
 		Assert.Equal(0, Count("pang_Q"));
-		Put(coin);
+		Play.Put(coin);
 		Play.Do("tap pang_S", "wait 0.2");
 		Assert.Equal(100, Score);
 		Assert.Equal(1, Count("pang_Q"));

@@ -32,6 +32,10 @@ public static class Play
 		foreach (var line in lines) Host.Do(line);
 	}
 
+	/// <summary>Puts a copy of a prefab in the round, as its spawner does.</summary>
+	public static GameObject Put(GameObject prefab, float x = 0, float y = 3) =>
+		(GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
+
 	public static GameObject Find(string name) => GameObject.Find(name);
 	public static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 	public static string Text(string name) => Get<TextMesh>(name).text;
