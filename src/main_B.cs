@@ -416,16 +416,15 @@ public class main_B : MonoBehaviour {
 
 
 	/// <summary>
-	/// Star bubble. Its effect depends on the texture of the first object found with tag pang_E,
-	/// which need not be the bubble that was tapped. Texture 0 clears every bubble kind except E;
-	/// texture 1 only plays the miss sound.
+	/// Star bubble. Its effect depends on the texture of the tapped star. Texture 0 clears every
+	/// bubble kind except E; texture 1 only plays the miss sound.
 	/// </summary>
 	public void staritem(RaycastHit _hit){
 		counter myitem = (counter)GameObject.Find("score").GetComponent(typeof(counter));
 		sound_effect sfx = (sound_effect)GameObject.Find("sound_touch").GetComponent(typeof(sound_effect));	
 		sound_effect misssfx = (sound_effect)GameObject.Find("sound_miss").GetComponent(typeof(sound_effect));				
 		sound_effect starsfx = (sound_effect)GameObject.Find("sound_star").GetComponent(typeof(sound_effect));
-		pang_E ct = (pang_E)GameObject.FindWithTag("pang_E").GetComponent(typeof(pang_E));
+		pang_E ct = (pang_E)_hit.collider.GetComponent(typeof(pang_E));
 		
 		if(ct.renderer.material.mainTexture==ct.textures[0]){
 			starsfx.Pangsound();
@@ -732,7 +731,7 @@ public class main_B : MonoBehaviour {
 	/// no branch and give nothing.
 	/// </summary>
 	public void random(RaycastHit _hit){
-		pang_Q_N ct = (pang_Q_N)GameObject.FindWithTag("pang_Q_N").GetComponent(typeof(pang_Q_N));
+		pang_Q_N ct = (pang_Q_N)_hit.transform.GetComponentInChildren(typeof(pang_Q_N));
 		counter myitem = (counter)GameObject.Find("score").GetComponent(typeof(counter));
 		sound_effect sfx = (sound_effect)GameObject.Find("sound_touch").GetComponent(typeof(sound_effect));	
 		sound_effect misssfx = (sound_effect)GameObject.Find("sound_miss").GetComponent(typeof(sound_effect));

@@ -8,10 +8,9 @@ public class sharkmove : MonoBehaviour {
 	{
 		bool goo = true;
 		
-		// The texture changed is that of the first object tagged "shark", which need not be this
-		// one.
-		shark sharktext = (shark)GameObject.FindWithTag( "shark" ).GetComponent( typeof(shark) );
-		GameObject posi = (GameObject)GameObject.FindWithTag( "shark_spawn_R" );
+		// This shark's own texture and its own trail spawner, even while other sharks are out.
+		shark sharktext = (shark)this.GetComponent( typeof(shark) );
+		GameObject posi = this.GetComponentInChildren( typeof(shark_spawn_R) ).gameObject;
 		float speed = 6f;
 		if( go == goo )
 		{

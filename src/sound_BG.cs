@@ -5,10 +5,10 @@ public class sound_BG : MonoBehaviour {
 	public AudioClip background;
 	public virtual void Start ()
 	{
-			// PlayClipAtPoint plays on its own temporary source, so loop set on this audio does
-			// not affect that clip.
-			AudioSource.PlayClipAtPoint( background, this.transform.position);
+			// Played on this audio, so the music loops and the pause's mute silences it.
+			this.audio.clip = background;
 			this.audio.loop = true;
+			this.audio.Play();
 	}
 
 	public virtual void Main ()

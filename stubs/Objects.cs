@@ -66,6 +66,8 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+		public Component GetComponentInChildren(Type type) =>
+			GetComponent(type) ?? transform.children.Select(c => c.gameObject.GetComponentInChildren(type)).FirstOrDefault(c => c != null);
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -131,6 +133,7 @@ namespace UnityEngine
 		public AudioSource audio => gameObject.audio;
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
+		public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
 		public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 		internal virtual Component Clone() => (Component)MemberwiseClone();
 	}

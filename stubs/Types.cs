@@ -213,12 +213,15 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool mute, loop;
+		public AudioClip clip;
 
 		/// <summary>Prints the clip's name while sound is on.</summary>
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
 		{
 			if (AudioListener.volume > 0) Console.WriteLine("sound: " + clip?.name);
 		}
+
+		public void Play() => PlayClipAtPoint(clip, transform.position);
 	}
 
 	public static class Resources

@@ -118,6 +118,14 @@ public class GameTests
 			Play.Do("tap pang_Q");
 			Assert.Equal((before.Score + points, before.Coins + 1), (Score, Coins));
 		}
+		// Of two prizes, the tapped one's band pays.
+		Play.Put(prize, 0, 0);
+		while (Play.Get<pang_Q_N>("pang_Q_N").offset < 0.5f) Engine.Frame();
+		var second = Play.Put(prize, 2, 0);
+		while (((pang_Q_N)second.GetComponentInChildren(typeof(pang_Q_N))).offset < 0.3f) Engine.Frame();
+		var score = Score;
+		Play.Tap(second);
+		Assert.Equal(score + 50, Score);
 	}
 
 	[Fact]
@@ -152,6 +160,11 @@ public class GameTests
 		Assert.Equal(0, Score);
 		Assert.Equal(1, Count("pang_B"));
 		Assert.Equal(3, PlayerPrefs.GetInt("StarItem"));
+		// A star just come up still shows its first texture and clears, while another shows bad.
+		Play.Put(Play.Get<spawn_E>("spawn_E").prefab_E);
+		Play.Do("wait 0.02");
+		Play.Tap(Play.Put(Play.Get<spawn_E>("spawn_E").prefab_E, 2));
+		Assert.Equal((100, 0), (Score, Count("pang_B")));
 	}
 
 	[Fact]
@@ -164,8 +177,15 @@ public class GameTests
 		Assert.True(shark.transform.position.x > -8);
 		Assert.Equal("shark_go", Play.Texture("shark"));
 		Assert.True(Count("pang_J") == 0 && Life.bo == 3);
-		Play.Do("wait 2.5");
-		Assert.Equal("shark_back", Play.Texture("shark"));
+		// A second shark half a second behind: each shows and turns its own trail spawner.
+		Play.Put(Play.Get<spawn_J>("spawn_J").prefab_J);
+		Play.Do("tap pang_J");
+		var second = GameObject.FindGameObjectsWithTag("shark")[1];
+		while (shark.GetComponent<sharkmove>().go) Engine.Frame();
+		Assert.Equal(("shark_back", "shark_go"), (Play.Texture("shark"), second.renderer.material.mainTexture.name));
+		while (second.GetComponent<sharkmove>().go) Engine.Frame();
+		Assert.Equal("shark_back", second.renderer.material.mainTexture.name);
+		Assert.All(new[] { shark, second }, s => Assert.Equal(2f, s.GetComponentInChildren(typeof(shark_spawn_R)).transform.localPosition.x, 3));
 		Play.Do("wait 2");
 		Assert.Null(GameObject.FindWithTag("shark"));
 	}

@@ -151,6 +151,8 @@ public class MenuTests
 		Play.Start(1);
 		Play.Do("wait 0.1");
 		Assert.Contains("sound: menu_music", Play.Printed());
+		var music = Play.Get<AudioSource>("sound_BG");
+		Assert.Equal(("menu_music", true), (music.clip?.name, music.loop));
 		Assert.Equal("0,1,2,3,4", PlayerPrefs.GetString("Data"));
 	}
 }

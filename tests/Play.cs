@@ -36,6 +36,13 @@ public static class Play
 	public static GameObject Put(GameObject prefab, float x = 0, float y = 3) =>
 		(GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
 
+	/// <summary>A finger touches, for one frame, the screen over this object.</summary>
+	public static void Tap(GameObject go)
+	{
+		Input.touches = new[] { new Touch { position = Camera.main.WorldToScreenPoint(go.transform.position), phase = TouchPhase.Began } };
+		Engine.Frame();
+	}
+
 	public static GameObject Find(string name) => GameObject.Find(name);
 	public static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 	public static string Text(string name) => Get<TextMesh>(name).text;
