@@ -150,7 +150,8 @@ public class GameTests
 	public void BadStarOnlySoundsAMiss()
 	{
 		Start();
-		Play.Put(Play.Get<spawn_E>("spawn_E").prefab_E);
+		var star = Play.Get<spawn_E>("spawn_E").prefab_E;
+		Play.Put(star);
 		Play.Put(Main.prefab_B, 4);
 		Play.Do("wait 0.3");
 		Assert.Equal("badstar", Play.Texture("pang_E"));
@@ -161,9 +162,9 @@ public class GameTests
 		Assert.Equal(1, Count("pang_B"));
 		Assert.Equal(3, PlayerPrefs.GetInt("StarItem"));
 		// A star just come up still shows its first texture and clears, while another shows bad.
-		Play.Put(Play.Get<spawn_E>("spawn_E").prefab_E);
+		Play.Put(star);
 		Play.Do("wait 0.02");
-		Play.Tap(Play.Put(Play.Get<spawn_E>("spawn_E").prefab_E, 2));
+		Play.Tap(Play.Put(star, 2));
 		Assert.Equal((100, 0), (Score, Count("pang_B")));
 	}
 
@@ -171,14 +172,15 @@ public class GameTests
 	public void JellyCallsTheSharkAcrossTheScreen()
 	{
 		Start();
-		Play.Put(Play.Get<spawn_J>("spawn_J").prefab_J);
+		var jelly = Play.Get<spawn_J>("spawn_J").prefab_J;
+		Play.Put(jelly);
 		Play.Do("tap pang_J", "wait 0.5");
 		var shark = GameObject.FindWithTag("shark");
 		Assert.True(shark.transform.position.x > -8);
 		Assert.Equal("shark_go", Play.Texture("shark"));
 		Assert.True(Count("pang_J") == 0 && Life.bo == 3);
 		// A second shark half a second behind: each shows and turns its own trail spawner.
-		Play.Put(Play.Get<spawn_J>("spawn_J").prefab_J);
+		Play.Put(jelly);
 		Play.Do("tap pang_J");
 		var second = GameObject.FindGameObjectsWithTag("shark")[1];
 		while (shark.GetComponent<sharkmove>().go) Engine.Frame();
