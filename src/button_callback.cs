@@ -24,9 +24,8 @@ public class button_callback : MonoBehaviour
 	{
 		// A zero sleep timeout is Unity's never-sleep value, which keeps the screen on while the
 		// game runs.
-		var bear_sleep = 0;
 		Screen.SetResolution (Screen.width, Screen.height, true);
-		Screen.sleepTimeout = bear_sleep;
+		Screen.sleepTimeout = 0;
 	}
 	public virtual void Start ()
 	{

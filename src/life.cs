@@ -14,12 +14,10 @@ public class life : MonoBehaviour
 	public virtual void life_S ()
 	{
 		var counterS = (counter) GameObject.Find ("score").GetComponent (typeof(counter));
-		var gameoverS = (gameover) GameObject.Find ("gameover").GetComponent (typeof(gameover));
 		var mainS = (main_B) GameObject.Find ("main_B").GetComponent (typeof(main_B));
 		// bo is the number of lives, 3 down to 0. Each loss hides one energyfish icon, from index
 		// 0 up.
-		var _switch_S = bo;
-		switch (_switch_S) {
+		switch (bo) {
 			case 3:
 				bo--;
 				energyfish[0].SetActiveRecursively(false);
@@ -52,8 +50,7 @@ public class life : MonoBehaviour
 	public virtual void life_F ()
 	{
 		var counterS = (counter) GameObject.Find ("score").GetComponent (typeof(counter));
-		var _switch = bo;
-		switch (_switch) {
+		switch (bo) {
 			case 3:
 				// At full lives a life pickup gives 200 points instead.
 				counterS.ay = counterS.ay + 200;

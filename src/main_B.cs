@@ -60,10 +60,8 @@ public class main_B : MonoBehaviour {
 
 	
 	void Awake(){
-		int Framerate = 0;
-		life dead = (life)gameObject.GetComponent(typeof(life));		
 		Screen.SetResolution(Screen.width, Screen.height, true);
-		Screen.sleepTimeout = Framerate;
+		Screen.sleepTimeout = 0;
 	}
 
 	IEnumerator Start () {
@@ -136,8 +134,6 @@ public class main_B : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool ft = true;
-
 	
 		// These run every frame. Speed, fishitem and comBoBarOff advance per-frame state, so call
 		// order and frequency matter; Combo and comBoBarOff are plain methods started by name.
@@ -146,8 +142,8 @@ public class main_B : MonoBehaviour {
 		StartCoroutine("comBoBarOff");
 		StartCoroutine("Combo");
 
-		if(pangtime==ft)  pangtimeboard.SetActiveRecursively(true);
-		else if(pangtime==!ft) pangtimeboard.SetActiveRecursively(false);
+		if(pangtime)  pangtimeboard.SetActiveRecursively(true);
+		else if(!pangtime) pangtimeboard.SetActiveRecursively(false);
 		
 		// A full combo bar starts the frenzy. The bar stays at 1 until comBoBarOff drains it, so
 		// PangTimeCall and PangTimeOff are started again on each frame it is full.
@@ -304,8 +300,7 @@ public class main_B : MonoBehaviour {
 	/// so the bar's own clamping decides whether that is reached.
 	/// </summary>
 	public void comBoBarOff(){
-		bool ft = true;
-		if(ComBoBarOff ==ft )	ComBoBar.Value -= 0.1f*Time.deltaTime*5;
+		if(ComBoBarOff)	ComBoBar.Value -= 0.1f*Time.deltaTime*5;
 		if(ComBoBar.Value==0)   ComBoBarOff=false;
 	}
 
@@ -318,15 +313,13 @@ public class main_B : MonoBehaviour {
 		ComBoBarOff = true;
 		yield return new WaitForSeconds(6.0f);
 		pangtime = false;
-		float _soapbubble_speed = 2;
 		Vector3 _soapbubble_BG_Speed = soapbubble_BG.localVelocity;
-		_soapbubble_BG_Speed.y = _soapbubble_speed;
+		_soapbubble_BG_Speed.y = 2;
 		soapbubble_BG.localVelocity = _soapbubble_BG_Speed;
 		
-		float _soapbubble_speedY = 1.5f;
-		Vector3 _soapbubble_speed1 = soapbubble.localVelocity;
-		_soapbubble_speed1.y = _soapbubble_speedY;
-		soapbubble.localVelocity = _soapbubble_speed1;
+		Vector3 _soapbubble_Speed = soapbubble.localVelocity;
+		_soapbubble_Speed.y = 1.5f;
+		soapbubble.localVelocity = _soapbubble_Speed;
 
 
 	}
@@ -351,12 +344,11 @@ public class main_B : MonoBehaviour {
 	/// (TouchCount-5)*0.005, e.g. the 7th tap adds 0.01 and the 15th adds 0.05.
 	/// </summary>
 	public void ComboCheck(RaycastHit _hit){
-		bool gg = true;
 		sound_effect sfx = (sound_effect)GameObject.Find("sound_combowave").GetComponent(typeof(sound_effect));
 		Vector3 position = new Vector3(0,7,-4);
 		TouchCount+=1;
 		TouchTime = _myTimer;
-		if(ComboTime == gg){ComBoBar.Value +=(TouchCount-5)*0.005f;
+		if(ComboTime){ComBoBar.Value +=(TouchCount-5)*0.005f;
 			Instantiate (combo, position, Quaternion.identity);
 			Instantiate (ComboEffect, _hit.transform.position, Quaternion.identity);
 			sfx.Pangsound();
@@ -394,11 +386,10 @@ public class main_B : MonoBehaviour {
 	/// 1-2 lives left and a FishItem owned, one item is spent to call life_F.
 	/// </summary>
 	IEnumerator fishitem(){
-		bool  make = true;
 		life dead = (life)gameObject.GetComponent(typeof(life));
 		Vector3 position = new Vector3(0,5.12f,-4);
 		counter myitem = (counter)GameObject.Find("score").GetComponent(typeof(counter));
-		if(dead.bo<3 && dead.bo>0 && BonusCheck==make ){
+		if(dead.bo<3 && dead.bo>0 && BonusCheck){
 
 		BonusCheck = false;
 
@@ -442,9 +433,8 @@ public class main_B : MonoBehaviour {
 				Instantiate (ten	, _hit.transform.position, Quaternion.identity);
 				myitem.score+=10;
 			}
-					GameObject[] _go_all;
 					//pang_B
-					_go_all = GameObject.FindGameObjectsWithTag("pang_B") as GameObject[];
+					GameObject[] _go_all = GameObject.FindGameObjectsWithTag("pang_B");
 		
 					// Clearing pays points and one coin per bubble, hazards included, e.g. 4 blues
 					// with a StarItem give 200 points and 4 coins.
@@ -465,8 +455,7 @@ public class main_B : MonoBehaviour {
 					}
 					
 				//pang_R
-				GameObject[] _go_all_R;
-				_go_all_R = GameObject.FindGameObjectsWithTag("pang_R") as GameObject[];
+				GameObject[] _go_all_R = GameObject.FindGameObjectsWithTag("pang_R");
 				
 				if(myitem._StarItem >0) myitem.score+= (_go_all_R.Length* 50);
 				else if(myitem._StarItem==0) myitem.score+= (_go_all_R.Length* 10);
@@ -484,8 +473,7 @@ public class main_B : MonoBehaviour {
 				
 	
 					//pang_S
-				GameObject[] _go_all_S;
-				_go_all_S = GameObject.FindGameObjectsWithTag("pang_S") as GameObject[];
+				GameObject[] _go_all_S = GameObject.FindGameObjectsWithTag("pang_S");
 				
 				if(myitem._StarItem >0) myitem.score+= (_go_all_S.Length* 50);
 				else if(myitem._StarItem==0) myitem.score+= (_go_all_S.Length* 10);
@@ -503,8 +491,7 @@ public class main_B : MonoBehaviour {
 				
 				
 				//pang_T
-				GameObject[] _go_all_T;
-				_go_all_T = GameObject.FindGameObjectsWithTag("pang_T") as GameObject[];
+				GameObject[] _go_all_T = GameObject.FindGameObjectsWithTag("pang_T");
 				
 				if(myitem._StarItem >0) myitem.score+= (_go_all_T.Length* 50);
 				else if(myitem._StarItem==0) myitem.score+= (_go_all_T.Length* 10);
@@ -523,8 +510,7 @@ public class main_B : MonoBehaviour {
 				
 				
 				//pang_J
-				GameObject[] _go_all_J;
-				_go_all_J = GameObject.FindGameObjectsWithTag("pang_J") as GameObject[];
+				GameObject[] _go_all_J = GameObject.FindGameObjectsWithTag("pang_J");
 				
 				if(myitem._StarItem >0) myitem.score+= (_go_all_J.Length* 50);
 				else if(myitem._StarItem==0) myitem.score+= (_go_all_J.Length* 10);
@@ -541,8 +527,7 @@ public class main_B : MonoBehaviour {
 				}
 				
 				//pang_O
-				GameObject[] _go_all_O;
-				_go_all_O = GameObject.FindGameObjectsWithTag("pang_O") as GameObject[];
+				GameObject[] _go_all_O = GameObject.FindGameObjectsWithTag("pang_O");
 				
 				if(myitem._StarItem >0) myitem.score+= (_go_all_O.Length* 50);
 				else if(myitem._StarItem==0) myitem.score+= (_go_all_O.Length* 10);
@@ -559,8 +544,7 @@ public class main_B : MonoBehaviour {
 				}
 
 				//pang_Q
-				GameObject[] _go_all_Q;
-				_go_all_Q = GameObject.FindGameObjectsWithTag("pang_Q") as GameObject[];
+				GameObject[] _go_all_Q = GameObject.FindGameObjectsWithTag("pang_Q");
 				
 				if(myitem._StarItem >0) myitem.score+= (_go_all_Q.Length* 50);
 				else if(myitem._StarItem==0) myitem.score+= (_go_all_Q.Length* 10);
@@ -577,8 +561,7 @@ public class main_B : MonoBehaviour {
 				}
 
 				//pang_F
-				GameObject[] _go_all_F;
-				_go_all_F = GameObject.FindGameObjectsWithTag("pang_F") as GameObject[];
+				GameObject[] _go_all_F = GameObject.FindGameObjectsWithTag("pang_F");
 				
 				if(myitem._StarItem >0) myitem.score+= (_go_all_F.Length* 50);
 				else if(myitem._StarItem==0) myitem.score+= (_go_all_F.Length* 10);
@@ -619,18 +602,15 @@ public class main_B : MonoBehaviour {
 		sound_effect sfx = (sound_effect)GameObject.Find("sound_pangTime").GetComponent(typeof(sound_effect));
 		sfx.Pangsound();
 
-		float _soapbubble_speed = 10;
-		Vector3 _soapbubble_speedY = soapbubble_BG.localVelocity;
-		_soapbubble_speedY.y = _soapbubble_speed;
-		soapbubble_BG.localVelocity = _soapbubble_speedY;
+		Vector3 _soapbubble_BG_Speed = soapbubble_BG.localVelocity;
+		_soapbubble_BG_Speed.y = 10;
+		soapbubble_BG.localVelocity = _soapbubble_BG_Speed;
 
-		_soapbubble_speed = 5;
-		_soapbubble_speedY = soapbubble.localVelocity;
-		_soapbubble_speedY.y = _soapbubble_speed;
-		soapbubble.localVelocity = _soapbubble_speedY;
+		Vector3 _soapbubble_Speed = soapbubble.localVelocity;
+		_soapbubble_Speed.y = 5;
+		soapbubble.localVelocity = _soapbubble_Speed;
 
-		GameObject[] _go_all_B;
-		_go_all_B = GameObject.FindGameObjectsWithTag("pang_B") as GameObject[]; 
+		GameObject[] _go_all_B = GameObject.FindGameObjectsWithTag("pang_B");
 	
 		foreach (GameObject _go in _go_all_B) {
 			Destroy(_go);
@@ -638,16 +618,14 @@ public class main_B : MonoBehaviour {
 		}
 
 
-		GameObject[] _go_all_R;
-		_go_all_R = GameObject.FindGameObjectsWithTag("pang_R") as GameObject[]; 
+		GameObject[] _go_all_R = GameObject.FindGameObjectsWithTag("pang_R");
 		
 		foreach (GameObject _go_R in _go_all_R) {
 			Destroy(_go_R);
 			Instantiate (soapbubble_R	, _go_R.transform.position, Quaternion.identity);
 		}
 
-		GameObject[] _go_all_S;
-		_go_all_S = GameObject.FindGameObjectsWithTag("pang_S") as GameObject[]; 
+		GameObject[] _go_all_S = GameObject.FindGameObjectsWithTag("pang_S");
 		
 		foreach (GameObject _go_S in _go_all_S) {
 			Destroy(_go_S);
@@ -655,8 +633,7 @@ public class main_B : MonoBehaviour {
 		}
 		
 		
-		GameObject[] _go_all_T;
-		_go_all_T = GameObject.FindGameObjectsWithTag("pang_T") as GameObject[]; 
+		GameObject[] _go_all_T = GameObject.FindGameObjectsWithTag("pang_T");
 		
 		foreach (GameObject _go_T in _go_all_T) {
 			Destroy(_go_T);
@@ -664,8 +641,7 @@ public class main_B : MonoBehaviour {
 		}
 		
 		
-		GameObject[] _go_all_J;
-		_go_all_J = GameObject.FindGameObjectsWithTag("pang_J") as GameObject[]; 
+		GameObject[] _go_all_J = GameObject.FindGameObjectsWithTag("pang_J");
 		
 		foreach (GameObject _go_J in _go_all_J) {
 			Destroy(_go_J);
@@ -673,8 +649,7 @@ public class main_B : MonoBehaviour {
 		}
 		
 		
-		GameObject[] _go_all_O;
-		_go_all_O = GameObject.FindGameObjectsWithTag("pang_O") as GameObject[]; 
+		GameObject[] _go_all_O = GameObject.FindGameObjectsWithTag("pang_O");
 		
 		foreach (GameObject _go_O in _go_all_O) {
 			Destroy(_go_O);
@@ -682,8 +657,7 @@ public class main_B : MonoBehaviour {
 		}
 		
 		
-		GameObject[] _go_all_Q;
-		_go_all_Q = GameObject.FindGameObjectsWithTag("pang_Q") as GameObject[]; 
+		GameObject[] _go_all_Q = GameObject.FindGameObjectsWithTag("pang_Q");
 		
 		foreach (GameObject _go_Q in _go_all_Q) {
 			Destroy(_go_Q);
@@ -691,8 +665,7 @@ public class main_B : MonoBehaviour {
 		}
 		
 		
-		GameObject[] _go_all_F;
-		_go_all_F = GameObject.FindGameObjectsWithTag("pang_F") as GameObject[]; 
+		GameObject[] _go_all_F = GameObject.FindGameObjectsWithTag("pang_F");
 		
 		foreach (GameObject _go_F in _go_all_F) {
 			Destroy(_go_F);
@@ -700,8 +673,7 @@ public class main_B : MonoBehaviour {
 		}
 		
 		
-		GameObject[] _go_all_E;
-		_go_all_E = GameObject.FindGameObjectsWithTag("pang_E") as GameObject[]; 
+		GameObject[] _go_all_E = GameObject.FindGameObjectsWithTag("pang_E");
 		
 		foreach (GameObject _go_E in _go_all_E) {
 			Destroy(_go_E);
@@ -798,9 +770,8 @@ public class main_B : MonoBehaviour {
 	/// speed.
 	/// </summary>
 	IEnumerator Speed(){
-		bool  make = true;
 		life dead = (life)gameObject.GetComponent(typeof(life));
-		if(dead.bo>0 && button == make) {
+		if(dead.bo>0 && button) {
 			_myTimer += Time.deltaTime;
 			myTimer = (int)_myTimer;
 			// While Slow holds 0.6 this waits instead of overwriting timeScale. The growth below

@@ -11,10 +11,8 @@ public class play_gui : MonoBehaviour {
 	{
 		// Escape pauses while button is true and resumes while it is false, but only while lives
 		// remain.
-		bool real = true;
-		
 		life deadpang = (life)GameObject.Find( "main_B" ).GetComponent( typeof(life) );
-		if( Input.GetKeyUp( KeyCode.Escape ) && button == real && deadpang.bo > 0 ) Pause();
+		if( Input.GetKeyUp( KeyCode.Escape ) && button && deadpang.bo > 0 ) Pause();
 		else if( Input.GetKeyUp( KeyCode.Escape ) && !button && deadpang.bo > 0 ) Replay();
 	}
 	
@@ -85,12 +83,10 @@ public class play_gui : MonoBehaviour {
 	/// </summary>
 	public virtual void OnApplicationPause ()
 	{
-		bool rlk = true;
-		
 		main_B button_stop = (main_B)GameObject.Find( "main_B" ).GetComponent( typeof(main_B) );
 		AudioSource sound_paushe = (AudioSource)GameObject.Find( "sound_BG" ).GetComponent( typeof(AudioSource) );
 		life deadpang_puase = (life)GameObject.Find( "main_B" ).GetComponent( typeof(life) );
-		if( deadpang_puase.bo > 0 && button == rlk )
+		if( deadpang_puase.bo > 0 && button )
 		{
 			button_stop.button = false;
 			Time.timeScale = 0;

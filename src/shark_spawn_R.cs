@@ -9,11 +9,9 @@ public class shark_spawn_R : MonoBehaviour {
 	/// Creates one instance every 0.2 seconds without end, for as long as this object lives.
 	/// </summary>
 	public virtual IEnumerator Start () {
-		int j = 0;
 		while (true) {
 			Instantiate( this.prefab_S_R, this.transform.position, Quaternion.identity );
 			yield return new WaitForSeconds( 0.2f );
-			j++;
 		}
 	}
 	

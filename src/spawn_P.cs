@@ -6,8 +6,6 @@ using System.Collections.Generic;
 public class spawn_P : MonoBehaviour {
 	public GameObject prefab_T;
 	public virtual IEnumerator Start () {
-		bool real = true;
-		
 		int i = 0;
 		Vector3 position;
 		life deadpang = (life)GameObject.Find( "main_B" ).GetComponent( typeof(life) );
@@ -16,7 +14,7 @@ public class spawn_P : MonoBehaviour {
 			position = new Vector3(Random.Range(-2f,5f),Random.Range(-2.0F,0F),0);
 			// Checks every 0.1 seconds, but spawns only while time-attack mode is on.
 			yield return new WaitForSeconds( 0.1f);
-			if( deadpang.bo > 0 && main_B.pangtime == real ) Instantiate( this.prefab_T, position, Quaternion.identity );
+			if( deadpang.bo > 0 && main_B.pangtime ) Instantiate( this.prefab_T, position, Quaternion.identity );
 		}
 	}
 	

@@ -92,22 +92,19 @@ public class spawn_timeattack : MonoBehaviour {
 			yield return new WaitForSeconds(1.2f);
 			
 			
-			GameObject[] pang_B_Deads = null;
-			pang_B_Deads = GameObject.FindGameObjectsWithTag("pang_B");
+			GameObject[] pang_B_Deads = GameObject.FindGameObjectsWithTag("pang_B");
 			foreach ( GameObject dA in pang_B_Deads)
 			{
 				dA.SetActiveRecursively(false);
 			}
 			
-			GameObject[] pang_R_Deads = null;
-			pang_R_Deads = GameObject.FindGameObjectsWithTag("pang_R");
+			GameObject[] pang_R_Deads = GameObject.FindGameObjectsWithTag("pang_R");
 			foreach ( GameObject dA in pang_R_Deads)
 			{
 				dA.SetActiveRecursively(false);
 			}
 			
-			GameObject[] pang_B_G_Deads = null;
-			pang_B_G_Deads = GameObject.FindGameObjectsWithTag("pang_B_G");
+			GameObject[] pang_B_G_Deads = GameObject.FindGameObjectsWithTag("pang_B_G");
 			foreach ( GameObject dB in pang_B_G_Deads)
 			{
 				dB.SetActiveRecursively(false);
@@ -126,14 +123,12 @@ public class spawn_timeattack : MonoBehaviour {
 		for(i = 0; i < prefab_B_All.Length; i++)
 		{
 			position = new Vector3(0,0,0);
-			GameObject bubble_Spawn = (GameObject)Instantiate( this.prefab_B, position, Quaternion.identity );
-			this.prefab_B_All[i] = bubble_Spawn;
+			this.prefab_B_All[i] = (GameObject)Instantiate( this.prefab_B, position, Quaternion.identity );
 			this.prefab_B_All[i].SetActiveRecursively(false);
 		}
 		for(i = 0; i < prefab_R_All.Length; i++)
 		{
-			GameObject bubble_spawn = (GameObject)Instantiate( this.prefab_R, position, Quaternion.identity );
-			this.prefab_R_All[i] = bubble_spawn;
+			this.prefab_R_All[i] = (GameObject)Instantiate( this.prefab_R, position, Quaternion.identity );
 			this.prefab_R_All[i].SetActiveRecursively(false);
 		}
 	}
