@@ -6,13 +6,11 @@ public class sharkmove : MonoBehaviour {
 	
 	public virtual void Update ()
 	{
-		bool goo = true;
-		
 		// This shark's own texture and its own trail spawner, even while other sharks are out.
 		shark sharktext = (shark)this.GetComponent( typeof(shark) );
-		GameObject posi = this.GetComponentInChildren( typeof(shark_spawn_R) ).gameObject;
+		GameObject spawner = this.GetComponentInChildren( typeof(shark_spawn_R) ).gameObject;
 		float speed = 6f;
-		if( go == goo )
+		if( go )
 		{
 			sharktext.renderer.material.mainTexture = sharktext.textures[0];
 			// Speed is reset to 6 every frame, so it only ever reaches 6 plus a small per-frame
@@ -24,30 +22,22 @@ public class sharkmove : MonoBehaviour {
 		if(this.transform.position.x > 8f)
 		{
 			go = false;
-			float poin;
-			Vector3 value;
-			Vector3 poin_m;
-			float poin_m1;
-			poin = posi.transform.position.x + 3;
-			value = posi.transform.position;
-			value.x = poin;
-			posi.transform.position = value;
+			Vector3 spawnerPosition = spawner.transform.position;
+			spawnerPosition.x = spawner.transform.position.x + 3;
+			spawner.transform.position = spawnerPosition;
 			// The shark jumps to the other band: above 7 it goes to 2–7, below 7 it goes to 7–12;
 			// exactly 7 does not move.
 			if( this.transform.position.y > 7 )
 			{
-				float poin_1;
-				poin_1 = Random.Range(2f,7f);
-				poin_m = this.transform.position;
-				poin_m.y = poin_1;
-				this.transform.position = poin_m;
+				Vector3 position = this.transform.position;
+				position.y = Random.Range(2f,7f);
+				this.transform.position = position;
 			}
 			else if( this.transform.position.y < 7 )
 			{
-				poin_m1 = Random.Range(7f,12f);
-				poin_m = this.transform.position;
-				poin_m.y = poin_m1;
-				this.transform.position = poin_m;
+				Vector3 position = this.transform.position;
+				position.y = Random.Range(7f,12f);
+				this.transform.position = position;
 			}
 		}
 		// The return trip uses textures[1], so the shark's array needs at least two entries.
