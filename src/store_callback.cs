@@ -34,13 +34,13 @@ public class store_callback : MonoBehaviour
 
 	public int _FishItem;
 
-	private int SlowItembprice = 50;
+	private int SlowItemprice = 50;
 
 	private int StarItemprice = 70;
 
-	private int FishItemdprice = 100;
+	private int FishItemprice = 100;
 
-	private int BearItemprrice = 2000;
+	private int BearItemprice = 2000;
 
 	private int CrabItemprice = 2500;
 
@@ -97,7 +97,7 @@ public class store_callback : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		GameObject gameObject = GameObject.Find("wall_pause");
+		GameObject WallPause = GameObject.Find("wall_pause");
 		Language = Convert.ToString(Application.systemLanguage);
 		coinStore.SetActiveRecursively(false);
 		itemSelect.SetActiveRecursively(false);
@@ -110,9 +110,9 @@ public class store_callback : MonoBehaviour
 		if (PlayerPrefs.HasKey("reviewopen"))
 		{
 			review.SetActiveRecursively(true);
-			Vector3 position = gameObject.transform.position;
+			Vector3 position = WallPause.transform.position;
 			position.z = -9f;
-			gameObject.transform.position = position;
+			WallPause.transform.position = position;
 			if (Language == "Korean")
 			{
 				review.renderer.material.mainTexture = textures[0];
@@ -336,16 +336,16 @@ public class store_callback : MonoBehaviour
 		((sound_effect)ClickSound.GetComponent(typeof(sound_effect))).Pangsound();
 		if (ItemName == Button[6].name)
 		{
-			if (coincounter >= SlowItembprice && _SlowItem < 9)
+			if (coincounter >= SlowItemprice && _SlowItem < 9)
 			{
 				PlayerPrefs.SetInt("SlowItem", _SlowItem + 1);
-				PlayerPrefs.SetInt("Coincounter", coincounter - SlowItembprice);
+				PlayerPrefs.SetInt("Coincounter", coincounter - SlowItemprice);
 			}
-			else if (coincounter < SlowItembprice)
+			else if (coincounter < SlowItemprice)
 			{
 				description(7);
 			}
-			else if (coincounter >= SlowItembprice && _SlowItem > 8)
+			else if (coincounter >= SlowItemprice && _SlowItem > 8)
 			{
 				description(12);
 			}
@@ -368,16 +368,16 @@ public class store_callback : MonoBehaviour
 		}
 		else if (ItemName == Button[8].name)
 		{
-			if (coincounter >= FishItemdprice && _FishItem < 9)
+			if (coincounter >= FishItemprice && _FishItem < 9)
 			{
 				PlayerPrefs.SetInt("FishItem", _FishItem + 1);
-				PlayerPrefs.SetInt("Coincounter", coincounter - FishItemdprice);
+				PlayerPrefs.SetInt("Coincounter", coincounter - FishItemprice);
 			}
-			else if (coincounter < FishItemdprice)
+			else if (coincounter < FishItemprice)
 			{
 				description(7);
 			}
-			if (coincounter >= FishItemdprice && _FishItem > 8)
+			if (coincounter >= FishItemprice && _FishItem > 8)
 			{
 				description(12);
 			}
@@ -386,8 +386,8 @@ public class store_callback : MonoBehaviour
 		{
 			// BuyItem runs first and lowers the stored coins, but coincounter still holds this
 			// frame's value, so ItemEquip compares against the amount before the purchase.
-			BuyItem(ItemName, BearItemprrice);
-			ItemEquip(BearItemprrice);
+			BuyItem(ItemName, BearItemprice);
+			ItemEquip(BearItemprice);
 		}
 		else if (ItemName == Button[1].name)
 		{
@@ -420,11 +420,11 @@ public class store_callback : MonoBehaviour
 	/// Equips the selected character: it is set directly when nothing has ever been equipped and
 	/// coins cover the price, otherwise only if it is already owned and not the current one.
 	/// </summary>
-	public virtual void ItemEquip(int priceName)
+	public virtual void ItemEquip(int price)
 	{
 		if (!PlayerPrefs.HasKey("equipitem"))
 		{
-			if (coincounter >= priceName)
+			if (coincounter >= price)
 			{
 				PlayerPrefs.SetString("equipitem", ItemName);
 			}
@@ -446,11 +446,11 @@ public class store_callback : MonoBehaviour
 		}
 	}
 
-	public virtual void ItemEquipSkin(int priceName)
+	public virtual void ItemEquipSkin(int price)
 	{
 		if (!PlayerPrefs.HasKey("equipitemskin"))
 		{
-			if (coincounter >= priceName)
+			if (coincounter >= price)
 			{
 				PlayerPrefs.SetString("equipitemskin", ItemName);
 			}
@@ -476,9 +476,9 @@ public class store_callback : MonoBehaviour
 	/// Charges the price and records ownership unless the item is already in ItemData (description
 	/// 8); with too few coins it shows 7, or 8 when the item is already owned.
 	/// </summary>
-	public virtual void BuyItem(string _ItemName, int _priceName)
+	public virtual void BuyItem(string _ItemName, int _price)
 	{
-		if (coincounter >= _priceName)
+		if (coincounter >= _price)
 		{
 			for (int i = 0; i < ItemData.length; i++)
 			{
@@ -491,7 +491,7 @@ public class store_callback : MonoBehaviour
 				{
 					if (_ItemName == "BuyBear")
 					{
-						PlayerPrefs.SetInt("Coincounter", coincounter - BearItemprrice);
+						PlayerPrefs.SetInt("Coincounter", coincounter - BearItemprice);
 					}
 					else if (_ItemName == "BuyCrab")
 					{
@@ -522,7 +522,7 @@ public class store_callback : MonoBehaviour
 		}
 		else
 		{
-			if (!(coincounter < _priceName))
+			if (!(coincounter < _price))
 			{
 				return;
 			}
@@ -660,16 +660,16 @@ public class store_callback : MonoBehaviour
 	/// </summary>
 	public virtual void AddCoin()
 	{
-		GameObject gameObject = GameObject.Find("wall_pause");
+		GameObject WallPause = GameObject.Find("wall_pause");
 		((sound_effect)ClickSound.GetComponent(typeof(sound_effect))).Pangsound();
 		coinStore.SetActiveRecursively(true);
 		if (PlayerPrefs.HasKey("removeads"))
 		{
 			adbutton.SetActiveRecursively(false);
 		}
-		Vector3 position = gameObject.transform.position;
+		Vector3 position = WallPause.transform.position;
 		position.z = -9f;
-		gameObject.transform.position = position;
+		WallPause.transform.position = position;
 	}
 
 	public virtual void Close()
@@ -682,22 +682,22 @@ public class store_callback : MonoBehaviour
 
 	public virtual void CloseCoin()
 	{
-		GameObject gameObject = GameObject.Find("wall_pause");
+		GameObject WallPause = GameObject.Find("wall_pause");
 		((sound_effect)ClickSound.GetComponent(typeof(sound_effect))).Pangsound();
 		coinStore.SetActiveRecursively(false);
-		Vector3 position = gameObject.transform.position;
+		Vector3 position = WallPause.transform.position;
 		// z = -5.5 is the resting depth of wall_pause with no overlay open; -9 covers the shop for
 		// a popup, and -13 covers the coin store too while loading.
 		position.z = -5.5f;
-		gameObject.transform.position = position;
+		WallPause.transform.position = position;
 	}
 
 	public virtual void BuyCoinWall()
 	{
-		GameObject gameObject = GameObject.Find("wall_pause");
-		Vector3 position = gameObject.transform.position;
+		GameObject WallPause = GameObject.Find("wall_pause");
+		Vector3 position = WallPause.transform.position;
 		position.z = -13f;
-		gameObject.transform.position = position;
+		WallPause.transform.position = position;
 		loadingC.SetActiveRecursively(true);
 	}
 
@@ -724,36 +724,36 @@ public class store_callback : MonoBehaviour
 
 	public virtual void BuyCancle()
 	{
-		GameObject gameObject = GameObject.Find("wall_pause");
-		Vector3 position = gameObject.transform.position;
+		GameObject WallPause = GameObject.Find("wall_pause");
+		Vector3 position = WallPause.transform.position;
 		position.z = -9f;
-		gameObject.transform.position = position;
+		WallPause.transform.position = position;
 		loadingC.SetActiveRecursively(false);
 	}
 
 	public virtual void reviewCancle()
 	{
-		GameObject gameObject = GameObject.Find("wall_pause");
+		GameObject WallPause = GameObject.Find("wall_pause");
 		((sound_effect)ClickSound.GetComponent(typeof(sound_effect))).Pangsound();
 		PlayerPrefs.DeleteKey("reviewopen");
-		Vector3 position = gameObject.transform.position;
+		Vector3 position = WallPause.transform.position;
 		position.z = -5.5f;
-		gameObject.transform.position = position;
+		WallPause.transform.position = position;
 		review.SetActiveRecursively(false);
 	}
 
 	public virtual void reviewOk()
 	{
-		GameObject gameObject = GameObject.Find("wall_pause");
+		GameObject WallPause = GameObject.Find("wall_pause");
 		((sound_effect)ClickSound.GetComponent(typeof(sound_effect))).Pangsound();
 		// "onereview" records that the reward was claimed; deleting "reviewopen" stops the prompt
 		// from showing again.
 		PlayerPrefs.SetInt("onereview", 1);
 		PlayerPrefs.DeleteKey("reviewopen");
 		StartCoroutine("reviewOKcoin");
-		Vector3 position = gameObject.transform.position;
+		Vector3 position = WallPause.transform.position;
 		position.z = -5.5f;
-		gameObject.transform.position = position;
+		WallPause.transform.position = position;
 		review.SetActiveRecursively(false);
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.DravoRa.AquaPang");
 	}
