@@ -19,9 +19,9 @@ public class bear : MonoBehaviour
 		}
 		// Frame index cycles through the textures every changeInterval seconds; with 0.33 and 3
 		// textures, Time.time 1.0 gives 3 % 3 = 0.
-		var bear_a = (int)(Time.time / changeInterval);
-		bear_a = bear_a % textures.Length;
-		renderer.material.mainTexture = textures[bear_a];
+		var index = (int)(Time.time / changeInterval);
+		index = index % textures.Length;
+		renderer.material.mainTexture = textures[index];
 		if (penguin == true) {
 			var pengu = (bearmove) GameObject.Find ("Penguin_G").GetComponent (typeof(bearmove));
 			// rotatebreak records which way the sprite faces, so it turns 180 degrees only once

@@ -5,8 +5,8 @@ public class camera_manger : MonoBehaviour
 {
 	private int height;
 	private int width;
-	private int heightS2;
-	private int widthS2;
+	private int screenHeight;
+	private int screenWidth;
 	private int height16;
 	private int width10;
 	public camera_manger(){}
@@ -19,14 +19,14 @@ public class camera_manger : MonoBehaviour
 		width = Screen.width / 9;
 		height16 = Screen.height / 16;
 		width10 = Screen.width / 10;
-		heightS2 = Screen.height;
-		widthS2 = Screen.width;
+		screenHeight = Screen.height;
+		screenWidth = Screen.width;
 
 		if (height == width) {
 			Camera.main.orthographicSize = 9.8f;
 		} else if (height16 == width10){
 			Camera.main.orthographicSize = 8.7f;
-		}  else if (heightS2 == 800 && widthS2 ==480){
+		}  else if (screenHeight == 800 && screenWidth ==480){
 			Camera.main.orthographicSize = 9.1f;
 		}else {
 			Camera.main.orthographicSize = 8.58f;

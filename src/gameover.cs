@@ -88,14 +88,14 @@ public class gameover : MonoBehaviour
 	}
 	public virtual void new_effect ()
 	{
-		var postS_For = (sound_effect) GameObject.Find ("sound_firework").GetComponent (typeof(sound_effect));
-		var postS_Chee = (sound_effect) GameObject.Find ("sound_cheers").GetComponent (typeof(sound_effect));
+		var fireworkS = (sound_effect) GameObject.Find ("sound_firework").GetComponent (typeof(sound_effect));
+		var cheersS = (sound_effect) GameObject.Find ("sound_cheers").GetComponent (typeof(sound_effect));
 		// A new record is detected when the last score equals the stored high score and is above
 		// zero, so tying an earlier record also counts.
 		if (PlayerPrefs.GetInt ("newscore") == PlayerPrefs.GetInt ("hiscore") && PlayerPrefs.GetInt ("hiscore") > 0) {
 			_new.SetActiveRecursively (true);
-			postS_For.Pangsound ();
-			postS_Chee.Pangsound();
+			fireworkS.Pangsound ();
+			cheersS.Pangsound();
 			if (!PlayerPrefs.HasKey ("onereview") && PlayerPrefs.GetInt ("hiscore")>0) {
 				PlayerPrefs.SetString("reviewopen","reviewopen");
 			}

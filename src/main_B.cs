@@ -415,9 +415,9 @@ public class main_B : MonoBehaviour {
 		sound_effect sfx = (sound_effect)GameObject.Find("sound_touch").GetComponent(typeof(sound_effect));	
 		sound_effect misssfx = (sound_effect)GameObject.Find("sound_miss").GetComponent(typeof(sound_effect));				
 		sound_effect starsfx = (sound_effect)GameObject.Find("sound_star").GetComponent(typeof(sound_effect));
-		pang_E ct = (pang_E)_hit.collider.GetComponent(typeof(pang_E));
+		pang_E star = (pang_E)_hit.collider.GetComponent(typeof(pang_E));
 		
-		if(ct.renderer.material.mainTexture==ct.textures[0]){
+		if(star.renderer.material.mainTexture==star.textures[0]){
 			starsfx.Pangsound();
 			Instantiate (soapbubble	, _hit.transform.position, Quaternion.identity);
 			Destroy(_hit.collider.gameObject);
@@ -583,7 +583,7 @@ public class main_B : MonoBehaviour {
 				
 			
 		}
-		else if(ct.renderer.material.mainTexture==ct.textures[1]){
+		else if(star.renderer.material.mainTexture==star.textures[1]){
 			
 			misssfx.Pangsound();
 			Instantiate (soapbubble	, _hit.transform.position, Quaternion.identity);
@@ -698,65 +698,65 @@ public class main_B : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Prize table for Q bubbles from ct.offset in 0..1: up to 0.2 explodes for 0 points, then 50,
+	/// Prize table for Q bubbles from band.offset in 0..1: up to 0.2 explodes for 0 points, then 50,
 	/// 100, 150 and 200 in bands of 0.2, each band's upper edge included. Values outside 0..1 match
 	/// no branch and give nothing.
 	/// </summary>
 	public void random(RaycastHit _hit){
-		pang_Q_N ct = (pang_Q_N)_hit.transform.GetComponentInChildren(typeof(pang_Q_N));
+		pang_Q_N band = (pang_Q_N)_hit.transform.GetComponentInChildren(typeof(pang_Q_N));
 		counter myitem = (counter)GameObject.Find("score").GetComponent(typeof(counter));
 		sound_effect sfx = (sound_effect)GameObject.Find("sound_touch").GetComponent(typeof(sound_effect));	
 		sound_effect misssfx = (sound_effect)GameObject.Find("sound_miss").GetComponent(typeof(sound_effect));
-		if(ct.offset > 0  && ct.offset <0.2f){
+		if(band.offset > 0  && band.offset <0.2f){
 			misssfx.Pangsound();
 			myitem.score+=0;
 			Instantiate (boom	, _hit.transform.position , Quaternion.identity);
 
 		}
-		else if(ct.offset ==0 || ct.offset==0.2f){
+		else if(band.offset ==0 || band.offset==0.2f){
 			misssfx.Pangsound();
 			myitem.score+=0;
 			Instantiate (boom	, _hit.transform.position , Quaternion.identity);
 		}
-		else if(ct.offset > 0.2f  && ct.offset <0.4f){
+		else if(band.offset > 0.2f  && band.offset <0.4f){
 			myitem.score+=50;
 			sfx.Pangsound();
 			Instantiate (fifth	, _hit.transform.position , Quaternion.identity);
 		}
-		else if(ct.offset ==0.4f){
+		else if(band.offset ==0.4f){
 			myitem.score+=50;
 			sfx.Pangsound();
 			Instantiate (fifth	, _hit.transform.position , Quaternion.identity);
 		}
-		else if(ct.offset > 0.4f  && ct.offset <0.6f){
+		else if(band.offset > 0.4f  && band.offset <0.6f){
 			myitem.score+=100;
 			sfx.Pangsound();
 			Instantiate (hundred	, _hit.transform.position , Quaternion.identity);
 
 		}
-		else if(ct.offset ==0.6f){
+		else if(band.offset ==0.6f){
 			myitem.score+=100;
 			sfx.Pangsound();
 			Instantiate (hundred	, _hit.transform.position , Quaternion.identity);
 		}
-		else if(ct.offset > 0.6f  && ct.offset <0.8f){
+		else if(band.offset > 0.6f  && band.offset <0.8f){
 			myitem.score+=150;
 			sfx.Pangsound();
 			Instantiate (hundredfifth	, _hit.transform.position , Quaternion.identity);
 
 		}
-		else if(ct.offset ==0.8f){
+		else if(band.offset ==0.8f){
 			myitem.score+=150;
 			sfx.Pangsound();
 			Instantiate (hundredfifth	, _hit.transform.position , Quaternion.identity);
 
 		}
-		else if(ct.offset > 0.8f  && ct.offset <1){
+		else if(band.offset > 0.8f  && band.offset <1){
 			myitem.score+=200;
 			sfx.Pangsound();
 			Instantiate (twohundred	, _hit.transform.position , Quaternion.identity);
 		}
-		else if(ct.offset ==1){
+		else if(band.offset ==1){
 			myitem.score+=200;
 			sfx.Pangsound();
 			Instantiate (twohundred	, _hit.transform.position , Quaternion.identity);

@@ -9,14 +9,14 @@ public class pang_B : MonoBehaviour {
 	/// </summary>
 	public virtual void OnTriggerEnter ( Collider col )
 	{
-		sound_effect sound_pang = (sound_effect)GameObject.Find( "sound_miss" ).GetComponent( typeof(sound_effect) );
+		sound_effect sound_miss = (sound_effect)GameObject.Find( "sound_miss" ).GetComponent( typeof(sound_effect) );
 		life deadcounter = (life)GameObject.Find( "main_B" ).GetComponent( typeof(life) );
 		if( col.tag == "wall" )
 		{
 			deadcounter.life_S();
 			// The miss marker appears only while lives remain above zero after the deduction.
 			if( deadcounter.bo > 0 ) Instantiate( this.miss );
-			sound_pang.Pangsound();
+			sound_miss.Pangsound();
 			UnityEngine.Object.Destroy( this.gameObject );
 		}
 	}

@@ -84,15 +84,15 @@ public class play_gui : MonoBehaviour {
 	public virtual void OnApplicationPause ()
 	{
 		main_B button_stop = (main_B)GameObject.Find( "main_B" ).GetComponent( typeof(main_B) );
-		AudioSource sound_paushe = (AudioSource)GameObject.Find( "sound_BG" ).GetComponent( typeof(AudioSource) );
-		life deadpang_puase = (life)GameObject.Find( "main_B" ).GetComponent( typeof(life) );
-		if( deadpang_puase.bo > 0 && button )
+		AudioSource sound_music = (AudioSource)GameObject.Find( "sound_BG" ).GetComponent( typeof(AudioSource) );
+		life deadpang = (life)GameObject.Find( "main_B" ).GetComponent( typeof(life) );
+		if( deadpang.bo > 0 && button )
 		{
 			button_stop.button = false;
 			Time.timeScale = 0;
 			wall_pause.SetActiveRecursively( true );
 			replayquit_button.SetActiveRecursively( true );
-			sound_paushe.audio.mute = true;
+			sound_music.audio.mute = true;
 			button = false;
 		}
 	}
