@@ -45,7 +45,7 @@ public class button_callback : MonoBehaviour
 		}
 		// Language is compared as a name string; any language other than "Korean" gets the English
 		// textures.
-		Language =	System.Enum.ToObject(typeof(SystemLanguage),Application.systemLanguage).ToString();
+		Language =	Application.systemLanguage.ToString();
 		// backN 0 means the main menu has no sub-screen open; the sub-screen buttons set it to 1.
 		backN = 0;
 	}

@@ -30,7 +30,7 @@ public class help_callback : MonoBehaviour
 	{
 		// The system language is read when the page opens: textures[1] for Korean, textures[2] for
 		// all others.
-		Language =	System.Enum.ToObject(typeof(SystemLanguage),Application.systemLanguage).ToString();
+		Language =	Application.systemLanguage.ToString();
 		((sound_effect) ClickSound.GetComponent (typeof(sound_effect))).Pangsound ();
 		if (Language == "Korean") {
 			helpRender.renderer.material.mainTexture = textures[1];

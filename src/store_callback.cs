@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
-using Boo.Lang;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Shop screen controller: buys consumables, characters and skins with coins kept in PlayerPrefs,
