@@ -15,7 +15,7 @@ public class spawn_timeattack : MonoBehaviour {
 	
 	public virtual void Start ()
 	{
-		// These sizes set the pool: the 20 and 3 match the loop limits in Sapwan.
+		// These sizes set the pool, and with it the loop limits in Sapwan.
 		prefab_B_All = new GameObject[20];
 		prefab_R_All = new GameObject[3];
 		// Sapwan yields before it first uses the pools, so SpawnBubble fills them in time.
@@ -46,7 +46,7 @@ public class spawn_timeattack : MonoBehaviour {
 			
 			// Only 20 - prefab_B_C pooled bubbles are used; with 29 at the start this is negative,
 			// so none appear until about round 10.
-			for( j = 0; j < 20 - prefab_B_C; j++)
+			for( j = 0; j < prefab_B_All.Length - prefab_B_C; j++)
 			{
 				// Range(0,30) excludes 30, so SpawnPosition must have 30 entries.
 				int positionN = Random.Range(0,30);
@@ -64,7 +64,7 @@ public class spawn_timeattack : MonoBehaviour {
 			// down.
 			if(i > 10)
 			{
-				for( j = 0; j < 3 - prefab_R_C; j++)
+				for( j = 0; j < prefab_R_All.Length - prefab_R_C; j++)
 				{
 					int positionN = Random.Range(0,30);
 					
